@@ -4,6 +4,7 @@ using System.Linq;
 using Resto.Front.Api;
 using Resto.Front.Api.Attributes;
 using Plugin.Extensions;
+using Serilog;
 
 namespace Plugin
 {
